@@ -41,14 +41,12 @@ public class weaponParticle : MonoBehaviour
 			InvokeRepeating("trailSpawn", 0.01f, 0.01f);
 			spread = 40f;
 		}
-		// The initial burst uses spread before it is set below, so it spawns with the spread value
-		// already on this component.
 		if (gameObject.name == "smallMissile(Clone)")
 		{
+			spread = 15f;
 			initialSpread();
 			InvokeRepeating("dustSpawn", 0.05f, 0.05f);
 			InvokeRepeating("trailSpawn", 0.1f, 0.1f);
-			spread = 15f;
 		}
 		tempRotation = (int)transform.rotation.z;
 		dustTime = (int)dustInterval;

@@ -171,4 +171,11 @@ public class GameTests
 		Assert.Equal(3, Count("energyDust(Clone)"));
 		Assert.Equal(12, Count("energyTrail(Clone)"));
 	}
+
+	[Fact]
+	public void SmallMissileOpensWithABurstOfDust()
+	{
+		Steps("spawn smallMissile");
+		Assert.Equal(15, Count("energyDust(Clone)"));
+	}
 }
