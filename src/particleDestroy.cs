@@ -112,7 +112,9 @@ public class particleDestroy : MonoBehaviour
 				particleCount = UnityEngine.Random.Range(50, 150);
 				spread = 0;
 				destruction(1);
+				particleCount = UnityEngine.Random.Range(50, 150);
 				destruction(4);
+				particleCount = UnityEngine.Random.Range(50, 150);
 				destruction(7);
 				for (int i = 200; i >= 0; i--)
 				{
@@ -146,7 +148,7 @@ public class particleDestroy : MonoBehaviour
 			{
 				i = UnityEngine.Random.Range(arrayLocation, arrayLocation + 2);
 				particleCount--;
-				UnityEngine.Object.Instantiate(tempArray[arrayLocation], transform.position, UnityEngine.Quaternion.Euler(0, 0, direction.rotation.z * 180f + UnityEngine.Random.Range(-spread, spread)));
+				UnityEngine.Object.Instantiate(tempArray[arrayLocation], transform.position, UnityEngine.Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z + UnityEngine.Random.Range(-spread, spread)));
 			}
 		}
 		DustSpawn(50);
@@ -164,11 +166,11 @@ public class particleDestroy : MonoBehaviour
 			i = UnityEngine.Random.Range(1, 2);
 			if (i == 1)
 			{
-				UnityEngine.Object.Instantiate(tempArray[0], transform.position, UnityEngine.Quaternion.Euler(0, 0, direction.rotation.z * 180f + UnityEngine.Random.Range(-dustCount, dustCount)));
+				UnityEngine.Object.Instantiate(tempArray[0], transform.position, UnityEngine.Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z + UnityEngine.Random.Range(-dustCount, dustCount)));
 			}
 			if (i == 2)
 			{
-				UnityEngine.Object.Instantiate(tempArray[0], transform.position, UnityEngine.Quaternion.Euler(0, 0, direction.rotation.z * 180f - UnityEngine.Random.Range(-dustCount, dustCount)));
+				UnityEngine.Object.Instantiate(tempArray[0], transform.position, UnityEngine.Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z - UnityEngine.Random.Range(-dustCount, dustCount)));
 			}
 		}
 	}

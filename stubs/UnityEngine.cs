@@ -374,6 +374,14 @@ namespace UnityEngine
 			return new Quaternion(0, 0, (float)Math.Sin(half), (float)Math.Cos(half));
 		}
 
+		/// <summary>
+		/// The turn about z in degrees, from 0 up to 360, as Euler took it.
+		/// </summary>
+		public Vector3 eulerAngles
+		{
+			get { return new Vector3(0, 0, (float)((Math.Atan2(z, w) * 360 / Math.PI + 360) % 360)); }
+		}
+
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
 			return new Quaternion(

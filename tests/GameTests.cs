@@ -130,8 +130,9 @@ public class GameTests
 	{
 		Steps("spawn smallAsteroid", "enter smallAsteroid(Clone) player");
 		Assert.False(Active("player"));
-		// 51 to 150 fragments from slot 1, 51 from each of three dust bursts and 201 from slot 0.
-		Assert.InRange(Count("shipFragment(Clone)"), 405, 504);
+		// 51 to 150 fragments from each of slots 1, 4 and 7, 51 from each of three dust bursts and
+		// 201 from slot 0.
+		Assert.InRange(Count("shipFragment(Clone)"), 507, 804);
 	}
 
 	[Fact]
