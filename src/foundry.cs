@@ -40,9 +40,9 @@ public class foundry : MonoBehaviour
 	/// <summary>
 	/// Only colliders tagged "shipPart" dock; asteroids and particles passing through are ignored.
 	/// </summary>
-	public virtual void OnTriggerEnter2D(Collider2D temp)
+	public virtual void OnTriggerEnter2D(Collider2D other)
 	{
-		if (temp.gameObject.tag == "shipPart")
+		if (other.gameObject.tag == "shipPart")
 		{
 			// Raises the shared static drag so the ship slows down inside the station.
 			playerMovement.linearDrag = 1;
@@ -55,9 +55,9 @@ public class foundry : MonoBehaviour
 	/// Undocking restores drag and closes every menu, including the ore and store submenus opened
 	/// from the main menu.
 	/// </summary>
-	public virtual void OnTriggerExit2D(Collider2D temp)
+	public virtual void OnTriggerExit2D(Collider2D other)
 	{
-		if (temp.gameObject.tag == "shipPart")
+		if (other.gameObject.tag == "shipPart")
 		{
 			playerMovement.linearDrag = 0.2f;
 			foundryMenuObject.SetActive(false);

@@ -38,16 +38,16 @@ public class particleDestroy : MonoBehaviour
 	/// The collider's transform sets the base angle for directed spawns, so it is stored before any
 	/// destruction call.
 	/// </summary>
-	public virtual void OnTriggerEnter2D(Collider2D temp)
+	public virtual void OnTriggerEnter2D(Collider2D other)
 	{
-		direction = temp.transform;
+		direction = other.transform;
 		tempArray = objectParticles;
 		// Touching the inner station ring removes this object without spawning anything.
-		if (temp.gameObject.name == "foundryRing1")
+		if (other.gameObject.name == "foundryRing1")
 		{
 			UnityEngine.Object.Destroy(this.gameObject);
 		}
-		if (temp.gameObject.tag == "Projectile" || temp.gameObject.tag == "shipPart")
+		if (other.gameObject.tag == "Projectile" || other.gameObject.tag == "shipPart")
 		{
 			if (name == "smallAsteroid(Clone)")
 			{
@@ -106,7 +106,7 @@ public class particleDestroy : MonoBehaviour
 				}
 			}
 			// A ship part collision switches to the ship particle set and spawns a large burst.
-			if (temp.gameObject.tag == "shipPart")
+			if (other.gameObject.tag == "shipPart")
 			{
 				tempArray = shipParticles;
 				particleCount = UnityEngine.Random.Range(50, 150);
@@ -122,7 +122,7 @@ public class particleDestroy : MonoBehaviour
 				}
 			}
 			// The projectile or ship part that hit this object is always destroyed too.
-			UnityEngine.Object.Destroy(temp.gameObject);
+			UnityEngine.Object.Destroy(other.gameObject);
 		}
 	}
 
