@@ -66,7 +66,7 @@ public class player : MonoBehaviour
 	[NonSerialized]
 	public static int FireRate = 1;
 
-	private Rigidbody2D TempRB;
+	private Rigidbody2D RB;
 
 	[NonSerialized]
 	public static int despawn;
@@ -85,7 +85,7 @@ public class player : MonoBehaviour
 
 	public virtual void Start()
 	{
-		TempRB = (Rigidbody2D)gameObject.GetComponent(typeof(Rigidbody2D));
+		RB = (Rigidbody2D)gameObject.GetComponent(typeof(Rigidbody2D));
 	}
 
 	public virtual void Update()
