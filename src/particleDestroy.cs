@@ -16,7 +16,7 @@ public class particleDestroy : MonoBehaviour
 
 	public GameObject[] shipParticles;
 
-	private GameObject[] tempArray;
+	private GameObject[] particles;
 
 	private UnityEngine.Random rand;
 
@@ -41,7 +41,7 @@ public class particleDestroy : MonoBehaviour
 	public virtual void OnTriggerEnter2D(Collider2D other)
 	{
 		direction = other.transform;
-		tempArray = objectParticles;
+		particles = objectParticles;
 		// Touching the inner station ring removes this object without spawning anything.
 		if (other.gameObject.name == "foundryRing1")
 		{
@@ -108,7 +108,7 @@ public class particleDestroy : MonoBehaviour
 			// A ship part collision switches to the ship particle set and spawns a large burst.
 			if (other.gameObject.tag == "shipPart")
 			{
-				tempArray = shipParticles;
+				particles = shipParticles;
 				particleCount = UnityEngine.Random.Range(50, 150);
 				spread = 0;
 				destruction(1);
@@ -118,7 +118,7 @@ public class particleDestroy : MonoBehaviour
 				destruction(7);
 				for (int i = 200; i >= 0; i--)
 				{
-					UnityEngine.Object.Instantiate(tempArray[0], transform.position, UnityEngine.Quaternion.Euler(0, 0, UnityEngine.Random.Range(0f, 360f)));
+					UnityEngine.Object.Instantiate(particles[0], transform.position, UnityEngine.Quaternion.Euler(0, 0, UnityEngine.Random.Range(0f, 360f)));
 				}
 			}
 			// The projectile or ship part that hit this object is always destroyed too.
@@ -127,7 +127,7 @@ public class particleDestroy : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Spawns particleCount + 1 copies of tempArray[arrayLocation], then 51 dust. With spread 0 the
+	/// Spawns particleCount + 1 copies of particles[arrayLocation], then 51 dust. With spread 0 the
 	/// angles are fully random; otherwise they fall within ±spread degrees of the collider's angle.
 	/// </summary>
 	public virtual void destruction(int arrayLocation)
@@ -139,7 +139,7 @@ public class particleDestroy : MonoBehaviour
 			{
 				i = UnityEngine.Random.Range(arrayLocation, arrayLocation + 2);
 				particleCount--;
-				UnityEngine.Object.Instantiate(tempArray[arrayLocation], transform.position, UnityEngine.Quaternion.Euler(0, 0, UnityEngine.Random.Range(0f, 360f)));
+				UnityEngine.Object.Instantiate(particles[arrayLocation], transform.position, UnityEngine.Quaternion.Euler(0, 0, UnityEngine.Random.Range(0f, 360f)));
 			}
 		}
 		else
@@ -148,7 +148,7 @@ public class particleDestroy : MonoBehaviour
 			{
 				i = UnityEngine.Random.Range(arrayLocation, arrayLocation + 2);
 				particleCount--;
-				UnityEngine.Object.Instantiate(tempArray[arrayLocation], transform.position, UnityEngine.Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z + UnityEngine.Random.Range(-spread, spread)));
+				UnityEngine.Object.Instantiate(particles[arrayLocation], transform.position, UnityEngine.Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z + UnityEngine.Random.Range(-spread, spread)));
 			}
 		}
 		DustSpawn(50);
@@ -166,11 +166,11 @@ public class particleDestroy : MonoBehaviour
 			i = UnityEngine.Random.Range(1, 2);
 			if (i == 1)
 			{
-				UnityEngine.Object.Instantiate(tempArray[0], transform.position, UnityEngine.Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z + UnityEngine.Random.Range(-dustCount, dustCount)));
+				UnityEngine.Object.Instantiate(particles[0], transform.position, UnityEngine.Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z + UnityEngine.Random.Range(-dustCount, dustCount)));
 			}
 			if (i == 2)
 			{
-				UnityEngine.Object.Instantiate(tempArray[0], transform.position, UnityEngine.Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z - UnityEngine.Random.Range(-dustCount, dustCount)));
+				UnityEngine.Object.Instantiate(particles[0], transform.position, UnityEngine.Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z - UnityEngine.Random.Range(-dustCount, dustCount)));
 			}
 		}
 	}
