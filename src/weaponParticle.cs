@@ -60,28 +60,28 @@ public class weaponParticle : MonoBehaviour
 	public virtual void initialSpread()
 	{
 		int i = (int)spread;
-		Quaternion right = transform.rotation;
+		Quaternion rotation = transform.rotation;
 		for (; i > 0; i--)
 		{
-			right *= UnityEngine.Quaternion.Euler(0, 0, 360 + UnityEngine.Random.Range(-spread * 0.5f, spread * 0.5f));
-			UnityEngine.Object.Instantiate(energyDust, transform.position, right);
-			right = transform.rotation;
+			rotation *= UnityEngine.Quaternion.Euler(0, 0, 360 + UnityEngine.Random.Range(-spread * 0.5f, spread * 0.5f));
+			UnityEngine.Object.Instantiate(energyDust, transform.position, rotation);
+			rotation = transform.rotation;
 		}
 	}
 
 	public virtual void dustSpawn()
 	{
-		Quaternion right = transform.rotation;
+		Quaternion rotation = transform.rotation;
 		// Dust jitters within 65% of the spread; trails use 25%, so they stay tighter to the shot
 		// path.
-		right *= UnityEngine.Quaternion.Euler(0, 0, 360 + UnityEngine.Random.Range(-spread * 0.65f, spread * 0.65f));
-		UnityEngine.Object.Instantiate(energyDust, transform.position, right);
+		rotation *= UnityEngine.Quaternion.Euler(0, 0, 360 + UnityEngine.Random.Range(-spread * 0.65f, spread * 0.65f));
+		UnityEngine.Object.Instantiate(energyDust, transform.position, rotation);
 	}
 
 	public virtual void trailSpawn()
 	{
-		Quaternion right = transform.rotation;
-		right *= UnityEngine.Quaternion.Euler(0, 0, 360 + UnityEngine.Random.Range(-spread * 0.25f, spread * 0.25f));
-		UnityEngine.Object.Instantiate(energyTrail, transform.position, right);
+		Quaternion rotation = transform.rotation;
+		rotation *= UnityEngine.Quaternion.Euler(0, 0, 360 + UnityEngine.Random.Range(-spread * 0.25f, spread * 0.25f));
+		UnityEngine.Object.Instantiate(energyTrail, transform.position, rotation);
 	}
 }
