@@ -132,12 +132,10 @@ public class particleDestroy : MonoBehaviour
 	/// </summary>
 	public virtual void destruction(int arrayLocation)
 	{
-		int i = 0;
 		if (spread == 0)
 		{
 			while (particleCount >= 0)
 			{
-				i = UnityEngine.Random.Range(arrayLocation, arrayLocation + 2);
 				particleCount--;
 				UnityEngine.Object.Instantiate(particles[arrayLocation], transform.position, UnityEngine.Quaternion.Euler(0, 0, UnityEngine.Random.Range(0f, 360f)));
 			}
@@ -146,7 +144,6 @@ public class particleDestroy : MonoBehaviour
 		{
 			while (particleCount >= 0)
 			{
-				i = UnityEngine.Random.Range(arrayLocation, arrayLocation + 2);
 				particleCount--;
 				UnityEngine.Object.Instantiate(particles[arrayLocation], transform.position, UnityEngine.Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z + UnityEngine.Random.Range(-spread, spread)));
 			}
